@@ -159,12 +159,11 @@ namespace StorURLMini
                 reader.Close();
             }
 
-            // Width and Height are restored as outer size, while SaveSettings stores the client
-            // size, so each save and load cycle shrinks the window by the border size.
+            // Width and Height hold the client size that SaveSettings stores, so they are restored
+            // as the client size.
             this.Left = settings.Left;
             this.Top = settings.Top;
-            this.Width = settings.Width;
-            this.Height = settings.Height;
+            this.ClientSize = new Size(settings.Width, settings.Height);
         }
 
         /// <summary>
@@ -248,6 +247,7 @@ namespace StorURLMini
         private void ReadDatabase()
         {
             GetCategories(0,null);
+            GetURLs(0, null);
         }
 
         /// <summary>
@@ -380,6 +380,9 @@ namespace StorURLMini
                 AppBarHelper.SetAppBar(this, AppBarEdge.None);
             }
 
+            // The tray icon is taken down with the window; left to its finalizer after the message
+            // loop, it outlives the window.
+            StorURLTrayIcon.Dispose();
             SaveSettings();
         }
 
@@ -453,6 +456,10 @@ namespace StorURLMini
                         {
                             node.Nodes.Add(urlTreeNode);
                             dbParentID = ((CategoryTreeNode)node).ID;
+                        }
+                        else if (node is URLTreeNode && node.Parent == null)
+                        {
+                            tvMain.Nodes.Add(urlTreeNode);
                         }
                         else if (node is URLTreeNode)
                         {

@@ -25,10 +25,9 @@ namespace StorURLMini
             if (browserKeys == null)
                 browserKeys = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Clients\\StartMenuInternet");
 
-            if (browserKeys == null)
-                return _return;
-
-            foreach (string browserName in browserKeys.GetSubKeyNames())
+            // Without a machine-wide list no names are read here, and the per-user list below still
+            // is.
+            foreach (string browserName in browserKeys == null ? new string[0] : browserKeys.GetSubKeyNames())
             {
                 string _name = browserName;
                 RegistryKey browser = browserKeys.OpenSubKey(browserName);
