@@ -113,8 +113,8 @@ namespace StorURLMini
             {
                 MessageBox.Show("A StorURL database was not found at " + database_file + ". Please create a database with the full version of StorURL first.", "No database found", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 // Application.Exit does not stop the constructor, so the return keeps the code
-                // from opening a missing file; the form may still be created and shown before the
-                // exit takes effect.
+                // from opening a missing file. Nor does it stop Application.Run from showing the
+                // form afterwards; StorURLForm_Load closes a form that has no connection.
                 Application.Exit();
                 return;
             }
@@ -383,6 +383,11 @@ namespace StorURLMini
             // The tray icon is taken down with the window; left to its finalizer after the message
             // loop, it outlives the window.
             StorURLTrayIcon.Dispose();
+            // A minimized window's bounds lie off screen, so it is restored before they are saved.
+            if (this.WindowState == FormWindowState.Minimized)
+            {
+                this.WindowState = FormWindowState.Normal;
+            }
             SaveSettings();
         }
 
@@ -467,6 +472,7 @@ namespace StorURLMini
                             dbParentID = ((CategoryTreeNode)node.Parent).ID;
                         }
 
+                        lock (conn)
                         using (SQLiteTransaction trans = conn.BeginTransaction())
                         {
                             using (SQLiteCommand cmd_add_url = new SQLiteCommand("insert into urls (parent, name, url) values (:parent, :name, :url)", conn))
@@ -487,6 +493,7 @@ namespace StorURLMini
                     else
                     {
                         System.Console.WriteLine("aaaaaahhhhhhhh! bad stuff happened");
+                        MessageBox.Show("The link was not saved. Drop it on a category or a bookmark.", "Bookmark not saved", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
                 else
@@ -524,12 +531,18 @@ namespace StorURLMini
             SQLiteCommand sql_delete_url = new SQLiteCommand("delete from urls where id = :id", conn);
             sql_delete_url.Parameters.Add(new SQLiteParameter(":id", ID));
 
-            return sql_delete_url.ExecuteNonQuery() > 0;
+            lock (conn)
+            {
+                return sql_delete_url.ExecuteNonQuery() > 0;
+            }
         }
 
         private void StorURLForm_Load(object sender, EventArgs e)
         {
-
+            if (conn == null)
+            {
+                this.Close();
+            }
         }
 
         /// <summary>
@@ -579,6 +592,7 @@ namespace StorURLMini
                 }
                 else
                 {
+                    lock (conn)
                     using (SQLiteTransaction trans = conn.BeginTransaction())
                     {
                         SQLiteCommand sql_edit_bookmarkname = new SQLiteCommand("update urls set name = :name where id = :id", conn);
@@ -628,12 +642,14 @@ namespace StorURLMini
         }
 
         /// <summary>
-        /// Runs off the UI thread on the shared connection, with no other synchronisation.
+        /// Runs off the UI thread on the shared connection; locking the connection keeps its
+        /// transaction from overlapping another worker's or the UI thread's.
         /// </summary>
         private void ExpandContract_Worker(object sender, DoWorkEventArgs e)
         {
             ExpandArgs args = e.Argument as ExpandArgs;
 
+            lock (conn)
             using (SQLiteTransaction trans = conn.BeginTransaction())
             {
                 String sql = "";
@@ -698,8 +714,12 @@ namespace StorURLMini
             }
 
             // The connection is closed before the full edition starts, so this process no longer
-            // holds the database file open when that program opens it.
-            conn.Close();
+            // holds the database file open when that program opens it. The lock lets a running
+            // expand or collapse write finish first.
+            lock (conn)
+            {
+                conn.Close();
+            }
             conn.Dispose();
 
             ProcessStartInfo psi = new ProcessStartInfo();

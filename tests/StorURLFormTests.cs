@@ -130,6 +130,32 @@ namespace StorURLMini.Tests
         }
 
         [Fact]
+        public void ClosesAtOnceWhenTheDatabaseIsMissing()
+        {
+            File.Delete(MakeDatabase(""));
+
+            using (System.Windows.Forms.Timer confirm = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                // Answers the warning with OK.
+                confirm.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        open.DialogResult = DialogResult.OK;
+                    }
+                };
+                confirm.Start();
+                using (StorURLForm form = new StorURLForm())
+                {
+                    confirm.Stop();
+                    form.Show();
+
+                    Assert.True(form.IsDisposed);
+                }
+            }
+        }
+
+        [Fact]
         public void RestoresTheSizeTheWindowClosedWith()
         {
             MakeDatabase("");
@@ -332,6 +358,29 @@ namespace StorURLMini.Tests
                 WaitFor(() => 1L.Equals(Scalar(file, "select expanded from categories where id = 1")));
                 work.Collapse();
                 WaitFor(() => 0L.Equals(Scalar(file, "select expanded from categories where id = 1")));
+            }
+        }
+
+        [Fact]
+        public void StoresEachOfQuickExpandsAndAnEditBesideThem()
+        {
+            string file = MakeDatabase("with n(i) as (select 1 union all select i + 1 from n where i < 20) insert into categories select i, 0, 'C' || i, 0 from n;" +
+                                       "insert into urls select id + 1, id, 'In', 'http://in.test/', null from categories;" +
+                                       "insert into urls values (1, 0, 'Old', 'http://old.test/', null);");
+
+            using (StorURLForm form = new StorURLForm())
+            {
+                TreeView tree = Field<TreeView>(form, "tvMain");
+
+                // Each expand starts a worker on the one connection; the rename runs beside them.
+                foreach (TreeNode category in tree.Nodes.OfType<CategoryTreeNode>())
+                {
+                    category.Expand();
+                }
+                Raise(form, "tvMain_AfterLabelEdit", new NodeLabelEditEventArgs(tree.Nodes[20], "New"));
+
+                WaitFor(() => 20L.Equals(Scalar(file, "select count(*) from categories where expanded = 1")));
+                Assert.Equal("New", Scalar(file, "select name from urls where id = 1"));
             }
         }
 
