@@ -150,8 +150,7 @@ namespace StorURLMini
                 SaveSettings();
             }
 
-            settings = new AppSettings();
-            XmlSerializer serializer = new XmlSerializer(settings.GetType());
+            XmlSerializer serializer = new XmlSerializer(typeof(AppSettings));
 
             using (StreamReader reader = new StreamReader(settingsFile))
             {
